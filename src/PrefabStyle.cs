@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PrefabStyle : MonoBehaviour {
+
+    public GameObject[] stylesObjects;
+
+	void Start () {
+        int currentSyle = Styler.Instance.CurrentStyle;
+        // An empty array or an index past its end leaves every object as it is.
+        if (currentSyle < stylesObjects.Length && stylesObjects.Length!=0)
+            stylesObjects[currentSyle].SetActive(true);
+    }
+	
+}
