@@ -44,6 +44,8 @@ public class MainMenuSceneController : EScene
 	public override void ImpStart()
 	{
 		_timeToSwitch = timeToSwitch;	
+
+		AlertController.On_ConfirmEvent += OnConfirm;
 		
 		EMusic.Instance.PlayMusic("music_4");
 		
@@ -213,6 +215,22 @@ public class MainMenuSceneController : EScene
 		UnityAnalytics.CustomEvent("hard panel on", null);
 
         nextPanel = chooserHardPanel;
+	}
+
+	void OnDestroy()
+	{
+		AlertController.On_ConfirmEvent -= OnConfirm;
+	}
+
+	/// <summary>
+	/// Confirming the exit alert quits.
+	/// </summary>
+	void OnConfirm(string alertName)
+	{
+		if (alertName == exitPanel.GetComponent<AlertController>().alertName)
+		{
+			CloseApp();
+		}
 	}
 
 	public void CloseApp()
