@@ -28,7 +28,7 @@ public static class Program
 			}
 			catch (Exception e)
 			{
-				Console.WriteLine("error: " + e.Message);
+				Console.WriteLine("error: " + (e.InnerException ?? e).Message);
 			}
 		}
 	}

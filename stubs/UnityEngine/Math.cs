@@ -163,7 +163,7 @@ namespace UnityEngine
 		static System.Random random = new System.Random();
 
 		/// <summary>
-		/// The max is left out.
+		/// The max is left out here, and can come out of the float Range.
 		/// </summary>
 		public static int Range(int min, int max)
 		{
@@ -172,7 +172,7 @@ namespace UnityEngine
 
 		public static float Range(float min, float max)
 		{
-			return min + (float)random.NextDouble() * (max - min);
+			return min + random.Next(int.MaxValue) / (float)(int.MaxValue - 1) * (max - min);
 		}
 	}
 }
