@@ -27,6 +27,11 @@ public class GameSceneTests
 		Assert.Contains("y2  .   .   .S0 .  \ny1  .   .S1 .   T  ", Game.Run("swipe 2 1 up"));
 		Assert.Equal(AnimationController.AnimState.SLEEP, Object.FindObjectsOfType<AnimationController>().Single(a => a.GetComponentInParent<ElementController>().numSteps == 0).curAnimState);
 		Assert.Contains("y2  .   .   .S0 .  ", Game.Run("swipe 2 2 down"));
+
+		GameObject piece = Object.FindObjectsOfType<ElementController>().Single(e => e.numSteps == 1).gameObject;
+		piece.SendMessage("OnMouseDown");
+		piece.SendMessage("OnMouseUp");
+		Assert.Contains("y1  .   .S1 .   T  ", Game.Run("wait 1"));
 	}
 
 	[Fact]
@@ -61,9 +66,9 @@ public class GameSceneTests
 	{
 		Game.Start();
 		Game.Play(2);
-		Game.Run("swipe 0 1 right");
-		Assert.Contains("y1  .S2 .S1 .   T  ", Game.Run("click UndoScript UndoStart"));
-		Assert.Contains("y1  .S2 .S1 .   T  ", Game.Run("click UndoScript UndoStart"));
+		Game.Run("swipe 0 1 right", "swipe 2 1 up");
+		Assert.Contains("y2  .   .   .   .  \ny1  .   .S1 .S1 T  ", Game.Run("click UndoScript UndoStart"));
+		Assert.Contains("y2  .   .   .   .  \ny1  .   .S1 .S1 T  ", Game.Run("click UndoScript UndoStart"));
 	}
 
 	[Fact]
@@ -72,7 +77,8 @@ public class GameSceneTests
 		Game.Start();
 		Game.Play(1);
 		Game.Run("wait 12");
-		Assert.Equal(Localization.getText("Tut_1"), Game.Find<Text>("upCloudText").text);
+		Assert.Equal("Swipe a piece to move it one cell.", Game.Find<Text>("upCloudText").text);
+		Assert.Equal("no_such_key", Localization.getText("no_such_key"));
 		Assert.Equal(Localization.getText("Tut_2"), Game.Find<Text>("downCloudText").text);
 		Assert.Equal(Localization.getText("Tut_3"), Game.Find<Text>("Substring").text);
 
@@ -147,7 +153,7 @@ public class GameSceneTests
 	}
 
 	[Fact]
-	public void RunningOutOfStepsLosesALife()
+	public void RunningOutOfStepsLosesALifeAndTheBonusOfTheFirstTry()
 	{
 		Game.Start();
 		Game.Play(1);
@@ -155,10 +161,14 @@ public class GameSceneTests
 		Assert.Equal(State.GAME_OVER, ResultsSceneController.currentResultSceneState);
 		Assert.True(Game.Shown("gameOver"));
 		Assert.Equal(4, Game.Lives);
-		Assert.False(GameEventer.oneTry);
+
+		Game.Run("click ResultSceneScripts SetSwitchPath Game Scene", "click gameOver OnClose", "swipe 1 1 right");
+		Assert.Equal(State.LEVEL_COMPLETE, ResultsSceneController.currentResultSceneState);
+		Assert.False(Game.Shown("congra"));
+		Assert.Equal(4, Game.Lives);
 
 		Unibiller.DebitBalance("live", 3);
-		Game.Run("click ResultSceneScripts SetSwitchPath Game Scene", "click gameOver OnClose", "swipe 1 1 left");
+		Game.Run("click ResultSceneScripts SetSwitchPath Game Scene", "click levelComplete OnClose", "swipe 1 1 left");
 		Assert.Equal(State.GAME_OVER_NO_TRY, ResultsSceneController.currentResultSceneState);
 		Assert.True(Game.Shown("gameOverNoTry"));
 		Assert.Equal(0, Game.Lives);
@@ -168,9 +178,10 @@ public class GameSceneTests
 	public void SwipeMovesNothingAfterTheEnd()
 	{
 		Game.Start();
-		Game.Play(1);
+		Game.Play(2);
 		Game.Find<Animator>("Main Camera").events.Clear();
-		Game.Run("swipe 1 1 right");
-		Assert.Contains("y1  .   .   TS0 .  ", Game.Run("swipe 2 1 right"));
+		Game.Run("swipe 0 1 right", "swipe 1 1 right");
+		Assert.Equal(State.LEVEL_COMPLETE, ResultsSceneController.currentResultSceneState);
+		Assert.Contains("y1  .   .   .S0 TS1", Game.Run("swipe 3 1 left"));
 	}
 }

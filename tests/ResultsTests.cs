@@ -58,12 +58,18 @@ public class ResultsTests
 	public void NextLevelLeadsToTheChooserOfTheLevelsDifficulty()
 	{
 		Game.Start();
-		Game.Complete(1, 10);
+		Game.Complete(1, 20);
 		Results(State.LEVEL_COMPLETE, 13);
-		Game.Run("click ResultSceneScripts NextLevel", "click ResultSceneScripts SetSwitchPath Main Menu Scene", "click levelComplete OnClose");
+		Assert.Contains("audio: play music_4", Game.Run("wait 3"));
+		string log = Game.Run("click ResultSceneScripts NextLevel", "click ResultSceneScripts SetSwitchPath Main Menu Scene", "click levelComplete OnClose");
 		Assert.Equal("Main Menu Scene", Application.loadedLevelName);
 		Assert.True(Game.Shown("chooserNormalPanel"));
 		Assert.False(Game.Shown("defaultPanel"));
+		Assert.DoesNotContain("audio: play", log);
+
+		Results(State.LEVEL_COMPLETE, 21);
+		Game.Run("click ResultSceneScripts NextLevel", "click ResultSceneScripts SetSwitchPath Main Menu Scene", "click levelComplete OnClose");
+		Assert.True(Game.Shown("chooserHardPanel"));
 	}
 
 	[Fact]
