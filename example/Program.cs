@@ -105,17 +105,8 @@ public static class Program
 		List<string> lines = new List<string>();
 		lines.Add("== " + Application.loadedLevelName + " | lives " + Unibiller.GetCurrencyBalance("live"));
 		lines.Add("shown: " + string.Join(", ", shown.Where(g => g && g.activeInHierarchy).Select(g => g.name)));
-		foreach (Text text in Object.FindObjectsOfType<Text>())
-		{
-			if (text.enabled && !string.IsNullOrEmpty(text.text))
-			{
-				lines.Add(text.name + ": " + text.text.Replace("\n", " / "));
-			}
-		}
-		foreach (TextMesh text in Object.FindObjectsOfType<TextMesh>())
-		{
-			lines.Add(text.name + ": " + text.text);
-		}
+		IEnumerable<string> texts = Object.FindObjectsOfType<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.name + ": " + t.text.Replace("\n", " / "));
+		lines.Add("texts: " + string.Join(" | ", texts.Concat(Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text))));
 		LevelGenerator grid = Object.FindObjectsOfType<LevelGenerator>().FirstOrDefault();
 		if (grid != null && grid.allCells != null)
 		{
