@@ -40,7 +40,7 @@ public class GameSceneTests
 		Game.Start();
 		Game.Complete(1, 10);
 		Game.Play(11);
-		Assert.Contains("y1  .J1 .S1 .S1 T   .  ", Game.Run("swipe 0 1 left"));
+		Assert.Contains("y1  .J1 TS1 TS1 T  ", Game.Run("swipe 0 1 left"));
 		Assert.Contains("audio: sound jump_2", Game.Run("swipe 0 1 right"));
 		Assert.Equal(State.LEVEL_COMPLETE, ResultsSceneController.currentResultSceneState);
 	}
@@ -52,7 +52,7 @@ public class GameSceneTests
 		Game.Complete(1, 20);
 		Game.Play(21);
 		string screen = Game.Run("swipe 0 1 right");
-		Assert.Contains("y1  .S1 .L2 .S1 T  ", screen);
+		Assert.Contains("y1  .S1 .L1 TS1 T  ", screen);
 		Assert.Contains("Substring: " + Localization.getText("Tut_7").Replace("\n", " / "), screen);
 		Game.Run("wait 1.1");
 		Assert.False(Game.Find<Text>("Substring").enabled);
@@ -128,7 +128,7 @@ public class GameSceneTests
 		Game.Complete(1, 20);
 		LevelDataSource.currentLevel = 29;
 		Game.Load("Game Scene");
-		Game.Run("swipe 4 1 left", "swipe 3 0 up", "swipe 3 1 left", "swipe 2 1 up", "swipe 4 2 left");
+		Game.Run("swipe 0 0 up", "swipe 1 0 left", "swipe 1 1 down", "swipe 0 1 right", "swipe 1 1 right", "swipe 2 1 down", "swipe 1 0 right");
 		Assert.Equal(State.GAME_COMPLETE, ResultsSceneController.currentResultSceneState);
 		Assert.True(Game.Shown("gameComplete"));
 	}

@@ -62,11 +62,6 @@ namespace UnityEngine
 		{
 			return x.GetHashCode() ^ y.GetHashCode();
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ")";
-		}
 	}
 
 	public struct Vector3
@@ -82,13 +77,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public void Set(float newX, float newY, float newZ)
-		{
-			x = newX;
-			y = newY;
-			z = newZ;
 		}
 
 		public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -150,11 +138,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public override string ToString()
-		{
-			return "(" + r + ", " + g + ", " + b + ", " + a + ")";
 		}
 	}
 
