@@ -12,12 +12,10 @@ namespace GooglePlayGames
 		Dictionary<string, double> achievements = new Dictionary<string, double>();
 		LocalUser user = new LocalUser();
 
-		public static PlayGamesPlatform Activate()
+		public static void Activate()
 		{
-			PlayGamesPlatform platform = new PlayGamesPlatform();
-			Social.Active = platform;
+			Social.Active = new PlayGamesPlatform();
 			Debug.Log("game services: active");
-			return platform;
 		}
 
 		public ILocalUser localUser

@@ -20,9 +20,8 @@ namespace UnityEngine
 		/// </summary>
 		public Dictionary<string, string> events = new Dictionary<string, string>();
 
-		// Made on first use, so that a prefab's copies don't share them.
+		// Made on first use, so that a prefab's copies don't share it.
 		HashSet<string> triggers;
-		Dictionary<string, bool> bools;
 
 		public void SetTrigger(string name)
 		{
@@ -33,18 +32,11 @@ namespace UnityEngine
 			triggers.Add(name);
 		}
 
+		/// <summary>
+		/// No clip plays here, so nothing reads the parameter.
+		/// </summary>
 		public void SetBool(string name, bool value)
 		{
-			if (bools == null)
-			{
-				bools = new Dictionary<string, bool>();
-			}
-			bools[name] = value;
-		}
-
-		public bool GetBool(string name)
-		{
-			return bools != null && bools.ContainsKey(name) && bools[name];
 		}
 
 		// Each trigger is used once; its clip's event goes to this object. An inactive object's
