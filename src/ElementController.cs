@@ -69,7 +69,6 @@ public class ElementController : MonoBehaviour {
 			direct = swipe.y > 0 ? MoveScript.Direct.UP : MoveScript.Direct.DOWN;
 		}
 
-		UndoScript.Instance.UndoClear();
 		switch (currentElemenType)
 		{
 		case ElementType.JUMPER:
@@ -85,6 +84,7 @@ public class ElementController : MonoBehaviour {
 
 		if (moveScript.currentDirect != MoveScript.Direct.STOP)
 		{
+			UndoScript.Instance.UndoClear();
 			controlStart = true;
 		}
 	}

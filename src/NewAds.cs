@@ -23,26 +23,23 @@ public class NewAds : MonoBehaviour {
 		{
 			Instance = this;
 			DontDestroyOnLoad(gameObject);
+
+			banner = new AdClient();
+			banner.CreateBannerView(bannerId, AdSize.Banner, AdPosition.Bottom);
+			banner.LoadAd(new AdRequest());
+
+			interstitial = new AdClient();
+			interstitial.CreateInterstitialAd(interstitialId);
+			interstitial.LoadAd(new AdRequest());
+
+			video = new AdClient();
+			video.CreateInterstitialAd(videoId);
+			video.LoadAd(new AdRequest());
 		}
 		else
 		{
 			Destroy(gameObject);
 		}
-	}
-
-	void Start()
-	{
-		banner = new AdClient();
-		banner.CreateBannerView(bannerId, AdSize.Banner, AdPosition.Bottom);
-		banner.LoadAd(new AdRequest());
-
-		interstitial = new AdClient();
-		interstitial.CreateInterstitialAd(interstitialId);
-		interstitial.LoadAd(new AdRequest());
-
-		video = new AdClient();
-		video.CreateInterstitialAd(videoId);
-		video.LoadAd(new AdRequest());
 	}
 
 	public void ShowBanner()

@@ -41,7 +41,9 @@ public class GameSceneTests
 		Game.Complete(1, 10);
 		Game.Play(11);
 		Assert.Contains("y1  .J1 TS1 TS1 T  ", Game.Run("swipe 0 1 left"));
+		ElementController jumper = UnityEngine.Object.FindObjectsOfType<ElementController>().First(e => e.coordinatePos == new Vector2(0, 1));
 		Assert.Contains("audio: sound jump_2", Game.Run("swipe 0 1 right"));
+		Assert.Equal(new Vector2(3, 1), jumper.coordinatePos);
 		Assert.Equal(State.LEVEL_COMPLETE, ResultsSceneController.currentResultSceneState);
 	}
 
@@ -69,6 +71,12 @@ public class GameSceneTests
 		Game.Run("swipe 0 1 right", "swipe 2 1 up");
 		Assert.Contains("y2  .   .   .   .  \ny1  .   .S1 .S1 T  ", Game.Run("click UndoScript UndoStart"));
 		Assert.Contains("y2  .   .   .   .  \ny1  .   .S1 .S1 T  ", Game.Run("click UndoScript UndoStart"));
+
+		Program.Start();
+		Game.Play(3);
+		Game.Run("swipe 0 1 right");
+		Assert.Contains("y1  .   .S1 .   T  \ny0  .   .S1 .   .  ", Game.Run("swipe 1 0 down"));
+		Assert.Contains("y1  .S2 .   .   T  \ny0  .   .S1 .   .  ", Game.Run("click UndoScript UndoStart"));
 	}
 
 	[Fact]
