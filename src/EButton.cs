@@ -8,19 +8,11 @@ public class EButton : MonoBehaviour {
 	public delegate void ButtonHandler(EButton button);
 	public ButtonHandler buttonReleased;
 
-	bool pressed;
-
-	void OnMouseDown()
-	{
-		pressed = true;
-	}
-
 	void OnMouseUp()
 	{
-		if (pressed && buttonReleased != null)
+		if (buttonReleased != null)
 		{
 			buttonReleased(this);
 		}
-		pressed = false;
 	}
 }

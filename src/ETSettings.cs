@@ -35,7 +35,6 @@ public class ETSettings {
 	{
 		get
 		{
-			LevelDataSource.InitStages();
 			return CountCompleted(1, LevelDataSource.levels.Count);
 		}
 	}

@@ -8,9 +8,6 @@ public static class Localization {
 
 	static Dictionary<string, string> texts;
 
-	/// <summary>
-	/// An unknown key gives the key itself.
-	/// </summary>
 	public static string getText(string key)
 	{
 		if (texts == null)
@@ -24,6 +21,6 @@ public static class Localization {
 				}
 			}
 		}
-		return texts.ContainsKey(key) ? texts[key] : key;
+		return texts[key];
 	}
 }

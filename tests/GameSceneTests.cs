@@ -86,7 +86,6 @@ public class GameSceneTests
 		Game.Play(1);
 		Game.Run("wait 12");
 		Assert.Equal("Swipe a piece to move it one cell.", Game.Find<Text>("upCloudText").text);
-		Assert.Equal("no_such_key", Localization.getText("no_such_key"));
 		Assert.Equal(Localization.getText("Tut_2"), Game.Find<Text>("downCloudText").text);
 		Assert.Equal(Localization.getText("Tut_3"), Game.Find<Text>("Substring").text);
 

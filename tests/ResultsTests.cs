@@ -9,6 +9,7 @@ public class ResultsTests
 	{
 		ResultsSceneController.currentResultSceneState = state;
 		LevelDataSource.currentLevel = level - 1;
+		LevelDataSource.InitStages();
 		return Game.Load("Results Scene");
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in: one client for the banner and interstitial
 // interfaces of src/GoogleMobileAds. Loading makes an ad ready when it has a unit id; showing
-// writes to the log and uses the ready interstitial up.
+// writes to the log and uses the ready interstitial up. Also the plug-in's AdSize and AdRequest.
 using GoogleMobileAds.Api;
 using UnityEngine;
 

@@ -1,6 +1,7 @@
 // Stand-in for the Google Play Games plug-in (sign-in and game services): the local user signs in
 // at once as an offline local player; scores and achievements are kept in memory and shown in the
-// log; every callback gets true.
+// log; every callback gets true. Also the plug-in's types the game's sources name: AppStateClient,
+// Invitation and Misc.
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 

@@ -1,14 +1,12 @@
 // Stand-in for the Unibill billing plug-in: it answers unpaid. The items are those of the game's
 // store file (Resources/store.txt), the currencies' balances are kept in PlayerPrefs, and no
-// purchase or restore ever completes. Each call writes a line to the log.
+// purchase or restore ever completes. Each call but GetCurrencyBalance writes a line to the log.
 using System.Globalization;
 using UnityEngine;
 
 public enum UnibillState
 {
-	SUCCESS,
-	SUCCESS_WITH_ERRORS,
-	CRITICAL_ERROR
+	SUCCESS
 }
 
 public class PurchasableItem

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get { return Engine.Components<Camera>(false).FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); }
+			get { return Engine.Components<Camera>(false).FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera"); }
 		}
 	}
 

@@ -12,13 +12,11 @@ namespace UnityEngine
 	public class BoxCollider2D : Behaviour
 	{
 		public Vector2 size = new Vector2(1, 1);
-		public Vector2 offset;
 	}
 
 	public struct RaycastHit2D
 	{
 		public Transform transform;
-		public BoxCollider2D collider;
 	}
 
 	public static class Physics2D
@@ -38,14 +36,13 @@ namespace UnityEngine
 					continue;
 				}
 				Vector3 scale = box.transform.lossyScale;
-				Vector2 center = box.transform.position + new Vector3(box.offset.x * scale.x, box.offset.y * scale.y, 0);
+				Vector2 center = box.transform.position;
 				float enter = Enter(start.x, end.x, center.x, box.size.x * Math.Abs(scale.x) / 2, 0, 1);
 				enter = Enter(start.y, end.y, center.y, box.size.y * Math.Abs(scale.y) / 2, enter, 1);
 				if (enter < nearest)
 				{
 					nearest = enter;
 					hit.transform = box.transform;
-					hit.collider = box;
 				}
 			}
 			return hit;
@@ -70,11 +67,10 @@ namespace UnityEngine
 
 	public static class LayerMask
 	{
-		static string[] layers = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, "simpleBlock" };
-
+		// "simpleBlock" is the first user layer; other names are unknown.
 		public static int NameToLayer(string layerName)
 		{
-			return Array.IndexOf(layers, layerName);
+			return layerName == "simpleBlock" ? 8 : -1;
 		}
 	}
 }
