@@ -33,10 +33,7 @@ public class ETSettings {
 
 	public int completedLevels
 	{
-		get
-		{
-			return CountCompleted(1, LevelDataSource.levels.Count);
-		}
+		get { return CountCompleted(1, LevelDataSource.levels.Count); }
 	}
 
 	/// <summary>
