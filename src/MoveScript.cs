@@ -417,7 +417,8 @@ public class MoveScript : MonoBehaviour {
 		if(currentDirect != Direct.STOP && !nowUndo) {
 			if(!undoWasUsed) {
 				// undoWasUsed stops the same move being recorded again on later frames. It is
-				// cleared only when an undo move finishes.
+				// cleared when an undo move finishes, or by UndoScript.UndoClear when a swipe
+				// starts the next move.
 				UndoScript.Instance.AddObjectsToUndo(element);
 				undoWasUsed = true;
 			}

@@ -41,6 +41,9 @@ public class PlayCenterServise : MonoBehaviour, SocialController {
     }
 
 
+    /// <summary>
+    /// The return value is only what the leaderboard callback set before ReportScore returned.
+    /// </summary>
     public bool ReportScore(int score)
     {
         // The local best in PlayerPrefs only rises, with GetInt giving 0 when unset. Every score

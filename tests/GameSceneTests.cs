@@ -77,6 +77,8 @@ public class GameSceneTests
 		Game.Run("swipe 0 1 right");
 		Assert.Contains("y1  .   .S1 .   T  \ny0  .   .S1 .   .  ", Game.Run("swipe 1 0 down"));
 		Assert.Contains("y1  .S2 .   .   T  \ny0  .   .S1 .   .  ", Game.Run("click UndoScript UndoStart"));
+		Game.Run("swipe 0 1 right", "swipe 1 1 right");
+		Assert.Contains("y1  .   .S1 .   T  \ny0  .   .S1 .   .  ", Game.Run("click UndoScript UndoStart"));
 	}
 
 	[Fact]
