@@ -28,14 +28,14 @@ public class ElementController : MonoBehaviour {
 	public bool controlStart;
 
 	public MoveScript moveScript;
-	public AnimationController a;
+	public AnimationController animationController;
 
 	Vector3 swipeStart;
 
 	void Awake()
 	{
 		moveScript = GetComponent<MoveScript>();
-		a = GetComponentInChildren<AnimationController>();
+		animationController = GetComponentInChildren<AnimationController>();
 	}
 
 	public void SetType(ElementType type)

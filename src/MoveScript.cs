@@ -507,7 +507,7 @@ public class MoveScript : MonoBehaviour {
 		movement.Set(speed.x * h, speed.y * v);
 		GetComponent<Rigidbody2D>().velocity = movement;
 		if(h != 0 || v != 0) {
-			element.a.SwitchState(AnimationController.AnimState.MOVED);
+			element.animationController.SwitchState(AnimationController.AnimState.MOVED);
 		}
 	}
 
