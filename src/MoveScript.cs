@@ -56,7 +56,7 @@ public class MoveScript : MonoBehaviour {
 			int currPosY = (int)element.coordinatePos.y;
 			bool canMove = false;
 			bool withHelp = false;
-			MoveScript checkElementRight = null;
+			MoveScript neighbour = null;
 
 			switch(toDirect)
 			{
@@ -67,12 +67,12 @@ public class MoveScript : MonoBehaviour {
 					RaycastHit2D hit2d = Physics2D.Linecast(leftCheck1.position, leftCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 					if(hit2d.transform != null) {
 						if(hit2d.transform.gameObject.tag.Equals("element")) {
-							checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+							neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 						}
 					}
-					if(checkElementRight != null && checkElementRight.CheckMove(Direct.LEFT)) {
+					if(neighbour != null && neighbour.CheckMove(Direct.LEFT)) {
 						withHelp = true;
-					} else if(checkElementRight == null) {
+					} else if(neighbour == null) {
 						withHelp = true;
 					}
 					// Set whenever the cell is in bounds; the result still needs withHelp, which
@@ -85,12 +85,12 @@ public class MoveScript : MonoBehaviour {
 					RaycastHit2D hit2d = Physics2D.Linecast(rightCheck1.position, rightCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 					if(hit2d.transform != null) {
 						if(hit2d.transform.gameObject.tag.Equals("element")) {
-							checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+							neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 						}
 					}
-					if(checkElementRight != null && checkElementRight.CheckMove(Direct.RIGHT)) {
+					if(neighbour != null && neighbour.CheckMove(Direct.RIGHT)) {
 						withHelp = true;
-					} else if(checkElementRight == null) {
+					} else if(neighbour == null) {
 						withHelp = true;
 					}
 					canMove = true;
@@ -101,12 +101,12 @@ public class MoveScript : MonoBehaviour {
 					RaycastHit2D hit2d = Physics2D.Linecast(upCheck1.position, upCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 					if(hit2d.transform != null) {
 						if(hit2d.transform.gameObject.tag.Equals("element")) {
-							checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+							neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 						}
 					}
-					if(checkElementRight != null && checkElementRight.CheckMove(Direct.UP)) {
+					if(neighbour != null && neighbour.CheckMove(Direct.UP)) {
 						withHelp = true;
-					} else if(checkElementRight == null) {
+					} else if(neighbour == null) {
 						withHelp = true;
 					}
 					canMove = true;
@@ -117,12 +117,12 @@ public class MoveScript : MonoBehaviour {
 					RaycastHit2D hit2d = Physics2D.Linecast(downCheck1.position, downCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 					if(hit2d.transform != null) {
 						if(hit2d.transform.gameObject.tag.Equals("element")) {
-							checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+							neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 						}
 					}
-					if(checkElementRight != null && checkElementRight.CheckMove(Direct.DOWN)) {
+					if(neighbour != null && neighbour.CheckMove(Direct.DOWN)) {
 						withHelp = true;
-					} else if(checkElementRight == null) {
+					} else if(neighbour == null) {
 						withHelp = true;
 					}
 					canMove = true;
@@ -151,21 +151,21 @@ public class MoveScript : MonoBehaviour {
 		{
 		case Direct.LEFT:
 			if(CheckMove(Direct.LEFT)) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast(leftCheck1.position, leftCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 				if(hit2d.transform != null) {
 					if(hit2d.transform.gameObject.tag.Equals("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 					}
 				}
-				if(checkElementRight != null) {
+				if(neighbour != null) {
 					// The neighbour is moved before this element's coordinates change, so each
 					// element in the chain casts its line from its own current position.
-					checkElementRight.Move(Direct.LEFT);
+					neighbour.Move(Direct.LEFT);
 					targetPos = grid.coordinateMatrix[currPosX - deltaX, currPosY];
 					currentDirect = Direct.LEFT;
 					element.coordinatePos.x = currPosX - deltaX;
-				} else if(checkElementRight == null) {
+				} else if(neighbour == null) {
 					targetPos = grid.coordinateMatrix[currPosX - deltaX, currPosY];
 					currentDirect = Direct.LEFT;
 					element.coordinatePos.x = currPosX - deltaX;
@@ -174,19 +174,19 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.RIGHT:
 			if(CheckMove(Direct.RIGHT)) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast(rightCheck1.position, rightCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 				if(hit2d.transform != null) {
 					if(hit2d.transform.gameObject.tag.Equals("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 					}
 				}
-				if(checkElementRight != null) {
-					checkElementRight.Move(Direct.RIGHT);
+				if(neighbour != null) {
+					neighbour.Move(Direct.RIGHT);
 					targetPos = grid.coordinateMatrix[currPosX + deltaX, currPosY];
 					currentDirect = Direct.RIGHT;
 					element.coordinatePos.x = currPosX + deltaX;
-				} else if(checkElementRight == null) {
+				} else if(neighbour == null) {
 					targetPos = grid.coordinateMatrix[currPosX + deltaX, currPosY];
 					currentDirect = Direct.RIGHT;
 					element.coordinatePos.x = currPosX + deltaX;
@@ -195,19 +195,19 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.UP:
 			if(CheckMove(Direct.UP)) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast(upCheck1.position, upCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 				if(hit2d.transform != null) {
 					if(hit2d.transform.gameObject.tag.Equals("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 					}
 				}
-				if(checkElementRight != null) {
-					checkElementRight.Move(Direct.UP);
+				if(neighbour != null) {
+					neighbour.Move(Direct.UP);
 					targetPos = grid.coordinateMatrix[currPosX, currPosY + deltaY];
 					currentDirect = Direct.UP;
 					element.coordinatePos.y = currPosY + deltaY;
-				} else if(checkElementRight == null) {
+				} else if(neighbour == null) {
 					targetPos = grid.coordinateMatrix[currPosX, currPosY + deltaY];
 					currentDirect = Direct.UP;
 					element.coordinatePos.y = currPosY + deltaY;
@@ -216,19 +216,19 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.DOWN:
 			if(CheckMove(Direct.DOWN)) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast(downCheck1.position, downCheck2.position, 1 << LayerMask.NameToLayer("simpleBlock"));
 				if(hit2d.transform != null) {
 					if(hit2d.transform.gameObject.tag.Equals("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript>();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript>();
 					}
 				}
-				if(checkElementRight != null) {
-					checkElementRight.Move(Direct.DOWN);
+				if(neighbour != null) {
+					neighbour.Move(Direct.DOWN);
 					targetPos = grid.coordinateMatrix[currPosX, currPosY - deltaY];
 					currentDirect = Direct.DOWN;
 					element.coordinatePos.y = currPosY - deltaY;
-				} else if(checkElementRight == null) {
+				} else if(neighbour == null) {
 					targetPos = grid.coordinateMatrix[currPosX, currPosY - deltaY];
 					currentDirect = Direct.DOWN;
 					element.coordinatePos.y = currPosY - deltaY;
@@ -314,21 +314,21 @@ public class MoveScript : MonoBehaviour {
 		switch (toDirect) {
 		case Direct.LEFT:
 			if (currPosX - deltaX >= 0) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast (leftCheck1.position, leftCheck2.position, 1 << LayerMask.NameToLayer ("simpleBlock"));
 				if (hit2d.transform != null) {
 					if (hit2d.transform.gameObject.tag.Equals ("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript> ();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript> ();
 					}
 				}
-				if (checkElementRight != null) {
-					if(checkElementRight.CheckMove(Direct.LEFT)) {
-						checkElementRight.Move (Direct.LEFT);
+				if (neighbour != null) {
+					if(neighbour.CheckMove(Direct.LEFT)) {
+						neighbour.Move (Direct.LEFT);
 						targetPos = grid.coordinateMatrix [currPosX - 1, currPosY];
 						currentDirect = Direct.LEFT;
 						element.coordinatePos.x = currPosX - 1;
 					}
-				} else if (checkElementRight == null) {
+				} else if (neighbour == null) {
 					targetPos = grid.coordinateMatrix [currPosX - 1, currPosY];
 					currentDirect = Direct.LEFT;
 					element.coordinatePos.x = currPosX - 1;
@@ -337,21 +337,21 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.RIGHT:
 			if (currPosX + deltaX < grid.gridX) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast (rightCheck1.position, rightCheck2.position, 1 << LayerMask.NameToLayer ("simpleBlock"));
 				if (hit2d.transform != null) {
 					if (hit2d.transform.gameObject.tag.Equals ("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript> ();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript> ();
 					}
 				}
-				if (checkElementRight != null) {
-					if(checkElementRight.CheckMove(Direct.RIGHT)) {
-						checkElementRight.Move (Direct.RIGHT);
+				if (neighbour != null) {
+					if(neighbour.CheckMove(Direct.RIGHT)) {
+						neighbour.Move (Direct.RIGHT);
 						targetPos = grid.coordinateMatrix [currPosX + 1, currPosY];
 						currentDirect = Direct.RIGHT;
 						element.coordinatePos.x = currPosX + 1;
 					}
-				} else if (checkElementRight == null) {
+				} else if (neighbour == null) {
 					targetPos = grid.coordinateMatrix [currPosX + 1, currPosY];
 					currentDirect = Direct.RIGHT;
 					element.coordinatePos.x = currPosX + 1;
@@ -360,21 +360,21 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.UP:
 			if (currPosY + deltaY < grid.gridY) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast (upCheck1.position, upCheck2.position, 1 << LayerMask.NameToLayer ("simpleBlock"));
 				if (hit2d.transform != null) {
 					if (hit2d.transform.gameObject.tag.Equals ("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript> ();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript> ();
 					}
 				}
-				if (checkElementRight != null) {
-					if(checkElementRight.CheckMove(Direct.UP)) {
-						checkElementRight.Move (Direct.UP);
+				if (neighbour != null) {
+					if(neighbour.CheckMove(Direct.UP)) {
+						neighbour.Move (Direct.UP);
 						targetPos = grid.coordinateMatrix [currPosX, currPosY + 1];
 						currentDirect = Direct.UP;
 						element.coordinatePos.y = currPosY + 1;
 					}
-				} else if (checkElementRight == null) {
+				} else if (neighbour == null) {
 					targetPos = grid.coordinateMatrix [currPosX, currPosY + 1];
 					currentDirect = Direct.UP;
 					element.coordinatePos.y = currPosY + 1;
@@ -383,21 +383,21 @@ public class MoveScript : MonoBehaviour {
 			break;
 		case Direct.DOWN:
 			if (currPosY - deltaY >= 0) {
-				MoveScript checkElementRight = null;
+				MoveScript neighbour = null;
 				RaycastHit2D hit2d = Physics2D.Linecast (downCheck1.position, downCheck2.position, 1 << LayerMask.NameToLayer ("simpleBlock"));
 				if (hit2d.transform != null) {
 					if (hit2d.transform.gameObject.tag.Equals ("element")) {
-						checkElementRight = hit2d.transform.gameObject.GetComponent<MoveScript> ();
+						neighbour = hit2d.transform.gameObject.GetComponent<MoveScript> ();
 					}
 				}
-				if (checkElementRight != null) {
-					if(checkElementRight.CheckMove(Direct.DOWN)) {
-						checkElementRight.Move (Direct.DOWN);
+				if (neighbour != null) {
+					if(neighbour.CheckMove(Direct.DOWN)) {
+						neighbour.Move (Direct.DOWN);
 						targetPos = grid.coordinateMatrix [currPosX, currPosY - 1];
 						currentDirect = Direct.DOWN;
 						element.coordinatePos.y = currPosY - 1;
 					}
-				} else if (checkElementRight == null) {
+				} else if (neighbour == null) {
 					targetPos = grid.coordinateMatrix [currPosX, currPosY - 1];
 					currentDirect = Direct.DOWN;
 					element.coordinatePos.y = currPosY - 1;
