@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class UIElementAnimator : MonoBehaviour {
 	
-	MainMenuSceneController controller;
-	ResultsSceneController controller2;
+	MainMenuSceneController menuController;
+	ResultsSceneController resultsController;
 	Animator anim;
 	// Use this for initialization
 	void Start () {
@@ -11,12 +11,12 @@ public class UIElementAnimator : MonoBehaviour {
 		
 		if (Application.loadedLevelName == "Main Menu Scene")
 		{
-			controller = GameObject.Find ("MainMenuScripts").GetComponent<MainMenuSceneController>();
+			menuController = GameObject.Find ("MainMenuScripts").GetComponent<MainMenuSceneController>();
 		}
 		
 		if (Application.loadedLevelName == "Results Scene")
 		{
-			controller2 = GameObject.Find ("ResultSceneScripts").GetComponent<ResultsSceneController>();
+			resultsController = GameObject.Find ("ResultSceneScripts").GetComponent<ResultsSceneController>();
 		}
 	}
 	
@@ -31,14 +31,14 @@ public class UIElementAnimator : MonoBehaviour {
 	public void Closed()
 	{
 		// Only the controller found for the loaded scene is set, so one path runs.
-		if (controller != null)
+		if (menuController != null)
 		{
-			controller.SwitchPanels();
+			menuController.SwitchPanels();
 		}
 
-		if (controller2 != null)
+		if (resultsController != null)
 		{
-			controller2.RealiseSwitch();
+			resultsController.RealiseSwitch();
 		}
 	}
 }
