@@ -40,8 +40,6 @@ public class LevelGenerator : MonoBehaviour {
 		// Visible world width of the orthographic camera; spacing and offsets below are derived
 		// from it, so it must be set before InitLevel.
 		cameraW = Camera.main.orthographicSize * 2.0f * Camera.main.aspect;
-		if (cellObject != null) {
-		}
 
 		//given our level
 		InitLevel(LevelDataSource.currentLevel);
@@ -59,15 +57,14 @@ public class LevelGenerator : MonoBehaviour {
 
 	private void InitLevel(int level)
 	{
-        float[,] intArr;
-		intArr = LevelDataSource.GetLevel(level);
+        float[,] levelGrid = LevelDataSource.GetLevel(level);
 
         allObjects = new ArrayList();
 
 		// Grid rows map to y and columns to x, so the level array is indexed [row, column] while
 		// the matrices here are [x, y].
-		gridY = intArr.GetLength(0);
-		gridX = intArr.GetLength(1);
+		gridY = levelGrid.GetLength(0);
+		gridX = levelGrid.GetLength(1);
 
 		coordinateMatrix = new Vector3[gridX, gridY];
 		allCells = new CellController[gridX, gridY];
@@ -94,7 +91,7 @@ public class LevelGenerator : MonoBehaviour {
 
 				// The cast drops the fraction, so 1.25 selects case 1 and the 25 becomes the step
 				// count; codes outside 0 to 7 create nothing and leave allCells null there.
-				switch ((int)intArr[i, j])
+				switch ((int)levelGrid[i, j])
 				{
 
 				// Empty 
@@ -130,7 +127,7 @@ public class LevelGenerator : MonoBehaviour {
 
 					ElementController ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 					ec.SetType(ElementController.ElementType.SIMPLE);
 
 					// Running total of all step counts in the level, accumulated across every
@@ -155,7 +152,7 @@ public class LevelGenerator : MonoBehaviour {
 					ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
 					ec.SetType(ElementController.ElementType.SIMPLE);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 
 					GameEventer.Instance.allStepsCount += ec.numSteps;
 					allObjects.Add(element);
@@ -174,7 +171,7 @@ public class LevelGenerator : MonoBehaviour {
 
 					ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 
 					GameEventer.Instance.allStepsCount += ec.numSteps;
 
@@ -196,7 +193,7 @@ public class LevelGenerator : MonoBehaviour {
 
 					ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 
 					GameEventer.Instance.allStepsCount += ec.numSteps;
 
@@ -216,7 +213,7 @@ public class LevelGenerator : MonoBehaviour {
 
 					ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 
 					GameEventer.Instance.allStepsCount += ec.numSteps;
 
@@ -236,7 +233,7 @@ public class LevelGenerator : MonoBehaviour {
 
 					ec = element.GetComponent<ElementController>();
 					ec.coordinatePos = new Vector2(j, i);
-					ec.numSteps = GetFract(intArr[i, j]);
+					ec.numSteps = GetFract(levelGrid[i, j]);
 
 					GameEventer.Instance.allStepsCount += ec.numSteps;
 
@@ -254,25 +251,21 @@ public class LevelGenerator : MonoBehaviour {
 	/// </summary>
 	private int GetFract(float num)
 	{
-		int fract = 0;
-
-		int multyply = 1;
+		int multiplier = 1;
 		// The float is converted to decimal first so a value like 1.25 counts two digits rather
 		// than the binary expansion's length.
 		int digits = GetFractionalDigitCount((decimal)num);
 		switch (digits)
 		{
 		case 1:
-			multyply = 10;
+			multiplier = 10;
 			break;
 		case 2:
-			multyply = 100;
+			multiplier = 100;
 			break;
 		}
 
-		fract = (int)Math.Round(((num % 1) * multyply), 0);
-
-		return fract;
+		return (int)Math.Round(((num % 1) * multiplier), 0);
 	}
 	/// <summary>
 	/// Counts digits after the decimal point by scaling by ten until no fraction is left; 2.5
