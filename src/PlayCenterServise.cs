@@ -20,10 +20,6 @@ public class PlayCenterServise : MonoBehaviour, SocialController {
         }
     }
 
-	static System.Action<bool> hb;
-	static System.Action<bool> hc;
-	static System.Action<bool> hd;
-
      /// <summary>
      /// The result reaches SocialManager.Instance.Aut; the return value is only what the callback
      /// set before Authenticate returned.
