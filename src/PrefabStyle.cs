@@ -5,10 +5,10 @@ public class PrefabStyle : MonoBehaviour {
     public GameObject[] stylesObjects;
 
 	void Start () {
-        int currentSyle = Styler.Instance.CurrentStyle;
+        int currentStyle = Styler.Instance.CurrentStyle;
         // An empty array or an index past its end leaves every object as it is.
-        if (currentSyle < stylesObjects.Length && stylesObjects.Length!=0)
-            stylesObjects[currentSyle].SetActive(true);
+        if (currentStyle < stylesObjects.Length && stylesObjects.Length!=0)
+            stylesObjects[currentStyle].SetActive(true);
     }
 	
 }
