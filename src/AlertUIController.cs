@@ -42,10 +42,9 @@ public class AlertUIController : MonoBehaviour {
                 }
                 else
                 {
-                    string s = "get free live";
-                    Dictionary<string, object> d = new Dictionary<string, object>();
-                    d.Add("level", Application.loadedLevelName);
-                    UnityAnalytics.CustomEvent(s, d);
+                    Dictionary<string, object> properties = new Dictionary<string, object>();
+                    properties.Add("level", Application.loadedLevelName);
+                    UnityAnalytics.CustomEvent("get free live", properties);
                 }
 
             }

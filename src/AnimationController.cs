@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AnimationController : MonoBehaviour {
 
-    public AnimationController.AnimState curAnimState;
+    public AnimState curAnimState;
     ElementController element;
 
     /// <summary>
@@ -71,10 +71,9 @@ public class AnimationController : MonoBehaviour {
 
             if (animEnd)
             {
-                int fin = triggers.Length;
                 // The integer overload excludes the upper bound, so randIndex is 0 to 3.
-                int randIndex = Random.Range(0, fin);
-                anim.SetTrigger(triggers.GetValue(randIndex).ToString());
+                int randIndex = Random.Range(0, triggers.Length);
+                anim.SetTrigger(triggers[randIndex]);
                 animEnd = false;
             }            
 

@@ -37,10 +37,9 @@ public class GameOverPanel : MonoBehaviour {
 			}
 			else
 			{
-				string tag = "get free live";
 				Dictionary<string, object> properties = new Dictionary<string, object>();
 				properties.Add("level", Application.loadedLevelName);
-				UnityAnalytics.CustomEvent(tag, properties);
+				UnityAnalytics.CustomEvent("get free live", properties);
 
 				GameObject.Find("ResultSceneScripts").GetComponent<ResultsSceneController>().SwitchScene(ResultsSceneController.ResultSceneState.GAME_OVER);
 			}

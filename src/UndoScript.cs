@@ -53,10 +53,7 @@ public class UndoScript : MonoBehaviour {
 
 	public void AddObjectsToUndo(ElementController element)
 	{
-		Undo newObj = new Undo(element);
-		undoObjects.Add(newObj);
-
-		newObj = null;
+		undoObjects.Add(new Undo(element));
 	}
 
 	/// <summary>
